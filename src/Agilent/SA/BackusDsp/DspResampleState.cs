@@ -3,6 +3,13 @@ using System.Runtime.InteropServices;
 
 namespace Agilent.SA.BackusDsp
 {
+    /// <summary>
+    /// The unmanaged state of a resampler, which DspResampleState points to.
+    /// </summary>
+    internal struct NativeResampleState
+    {
+    }
+
     public unsafe partial class DspResampleState : IDisposable
     {
         // this stores the element type of the state
@@ -18,6 +25,18 @@ namespace Agilent.SA.BackusDsp
         {
             if (disposing)
                 this.FreeNativeState();
+        }
+
+        /// <summary>
+        /// Frees the native state, if any, and sets the pointer back to null, so a second call
+        /// does nothing.
+        /// </summary>
+        private void FreeNativeState()
+        {
+            if (this.NativeState == null)
+                return;
+            NativeMemory.Free(this.NativeState);
+            this.NativeState = null;
         }
 
         /// <summary>
