@@ -33,13 +33,16 @@ namespace Agilent.SA.BackusDsp
         internal ArraySegmentEx<double> DoubleSegment;
         // this is a pointer to the internal structure for this object
         internal unsafe void* NativeHandle;
+        // the 1-based slot of this vector in the registered instances, 0 when not registered
+        internal int InstanceIndex;
 
         // this keeps the registered instances of the object
         // these functions are required when multiple instances of managed
         // code modules share the same unmanaged code
         private static ArrayList instances = new ArrayList();
         private static object instanceLock = new object();
-        private static int instanceCount = 0;
+        // the number of slots in the registered instances, for NativeModule.ClearBuffers
+        internal static int instanceCount = 0;
 
         /// <summary>
         /// Returns a 1-based slot number for the vector, reusing the first null slot before growing
@@ -70,6 +73,7 @@ namespace Agilent.SA.BackusDsp
                 // With no free slot, the vector is appended and its index equals the new Count, so
                 // the first vector ever registered gets 1.
                 instances.Add((object)dspVector);
+                instanceCount = instances.Count;
                 return instances.Count;
             }
         }
@@ -147,6 +151,51 @@ namespace Agilent.SA.BackusDsp
             if (array != null)
                 num = array.Length;
             this.InitializeData(initial, array, 0, num, flag, points, delta);
+        }
+
+        /// <summary>
+        /// Every constructor, SetData overload and Clear end here. The array is referenced, not
+        /// copied, and count is the number of elements from offset.
+        /// </summary>
+        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, int offset, int count, [MarshalAs(UnmanagedType.U1)] bool flag, int points, double delta)
+        {
+            // Only the constructors register the vector; a new vector starts as double, so that it
+            // can allocate through Count before it is given any data.
+            if (initial)
+            {
+                this.ElementType = typeof(double);
+                this.InstanceIndex = RegisterInstance(this);
+            }
+            // Without an array the vector keeps the element type it had.
+            if (array != null)
+                this.ElementType = array.GetType().GetElementType();
+            this.Buffer = array;
+            this.OffsetIndex = offset;
+            this.Length = count;
+            this.ComplexMode = flag;
+            this.StoredPoints = points;
+            this.Spacing = delta;
+            // The segment overloads store their segment after this call.
+            this.FloatSegment = null;
+            this.DoubleSegment = null;
+        }
+
+        /// <summary>
+        /// Converts the elements into a new array of the given element type, keeping points,
+        /// complex mode and Delta; an empty vector only takes the new type.
+        /// </summary>
+        private void ConvertTo(Type type)
+        {
+            if (this.ElementType == type)
+                return;
+            this.ElementType = type;
+            if (this.Buffer == null)
+                return;
+            Array array = Array.CreateInstance(type, this.Length);
+            for (int index = 0; index < this.Length; ++index)
+                array.SetValue(Convert.ChangeType(this.Buffer.GetValue(this.OffsetIndex + index), type), index);
+            // The new array starts at 0 and drops the caller's array or segment.
+            this.InitializeData(false, array, 0, this.Length, this.ComplexMode, this.StoredPoints, this.Spacing);
         }
 
         /// <summary>
@@ -1016,6 +1065,20 @@ namespace Agilent.SA.BackusDsp
             // released only once.
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// Unregisters the vector when disposing, so ClearAllBuffers no longer reaches it; the
+        /// data stays.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                UnregisterInstance(this.InstanceIndex);
+                // A second Dispose then cannot free a slot handed out again to another vector.
+                this.InstanceIndex = 0;
+            }
         }
         
     }
