@@ -18,13 +18,19 @@ namespace Agilent.SA.BackusDsp
         internal NativeResampleState* NativeState;
 
         /// <summary>
-        /// Native state is freed only when disposing is true; a finalizer call with false frees
-        /// nothing here.
+        /// Frees the native state both when disposing and when the finalizer calls with false.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (disposing)
-                this.FreeNativeState();
+            this.FreeNativeState();
+        }
+
+        /// <summary>
+        /// Frees the native state of an instance that was dropped without Dispose.
+        /// </summary>
+        ~DspResampleState()
+        {
+            Dispose(false);
         }
 
         /// <summary>
