@@ -1,5 +1,4 @@
 using System;
-using BM = BlockMemoryManager;
 
 namespace Agilent.SA.BackusDsp {
 #region New type numbering scheme: multicolumn bit switch type (see his/ht/ttype.pl, DFT_CONTROL_OPTIONS)

@@ -1,5 +1,4 @@
 using System;
-using BM = BlockMemoryManager;
 
 namespace Agilent.SA.BackusDsp {
 #region New type numbering scheme: enum types (see his/ht/ttype.pl, CUBIC_TYPE)

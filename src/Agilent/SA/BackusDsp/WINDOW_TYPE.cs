@@ -1,5 +1,4 @@
 using System;
-using BM = BlockMemoryManager;
 
 namespace Agilent.SA.BackusDsp {
 #region All ENBW < 1 AND DESIGNED FOR NORMALIZED INPUT, TIME LIMITED (See Arb window spline access note)

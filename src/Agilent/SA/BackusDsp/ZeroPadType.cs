@@ -1,5 +1,4 @@
 using System;
-using BM = BlockMemoryManager;
 
 namespace Agilent.SA.BackusDsp {
 #region New type numbering scheme: multicolumn bit switch type (see his/ht/ttype.pl, CONV_CORR_ZERO_PAD_TYPE)
