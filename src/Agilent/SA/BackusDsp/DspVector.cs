@@ -66,13 +66,13 @@ namespace Agilent.SA.BackusDsp
                 {
                     if (instances[index - 1] == null)
                     {
-                        instances[index - 1] = (object)dspVector;
+                        instances[index - 1] = dspVector;
                         return index;
                     }
                 }
                 // With no free slot, the vector is appended and its index equals the new Count, so
                 // the first vector ever registered gets 1.
-                instances.Add((object)dspVector);
+                instances.Add(dspVector);
                 instanceCount = instances.Count;
                 return instances.Count;
             }
@@ -90,7 +90,7 @@ namespace Agilent.SA.BackusDsp
                 // unregistering twice or with a stale index is harmless.
                 if (index < 1 || index > instances.Count)
                     return;
-                instances[index - 1] = (object)null;
+                instances[index - 1] = null;
             }
         }
 
@@ -104,7 +104,7 @@ namespace Agilent.SA.BackusDsp
             {
                 if (index >= 1 && index <= instances.Count)
                     return instances[index - 1] as DspVector;
-                return (DspVector)null;
+                return null;
             }
         }
 
@@ -118,7 +118,7 @@ namespace Agilent.SA.BackusDsp
         /// </summary>
         private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, [MarshalAs(UnmanagedType.U1)] bool flag, double delta)
         {
-            int num1=0;
+            int num1 = 0;
             if (array != null)
                 num1 = array.Length;
             int num2 = 0;
@@ -202,21 +202,21 @@ namespace Agilent.SA.BackusDsp
         /// If any of the five vectors differs in element type, every vector that is not double is
         /// converted to double, so mixed float and double inputs meet at double precision.
         /// </summary>
-        private void MatchTypes(DspVector dspVector1, DspVector dspvector, DspVector dspVector3, DspVector dspVector4)
+        private void MatchTypes(DspVector dspVector1, DspVector dspVector2, DspVector dspVector3, DspVector dspVector4)
         {
             // Any null argument throws, even when the remaining vectors already share one type.
-            if (dspVector1 != null && dspvector != null && dspVector3 != null && dspVector4 != null)
+            if (dspVector1 != null && dspVector2 != null && dspVector3 != null && dspVector4 != null)
             {
                 // If all five types already match, nothing is converted, so a set of all-float
                 // vectors stays float.
-                if (this.ElementType != dspVector1.ElementType || this.ElementType != dspvector.ElementType || this.ElementType != dspVector3.ElementType || this.ElementType != dspVector4.ElementType)
+                if (this.ElementType != dspVector1.ElementType || this.ElementType != dspVector2.ElementType || this.ElementType != dspVector3.ElementType || this.ElementType != dspVector4.ElementType)
                 {
                     if (this.ElementType != typeof(double))
                         this.ConvertTo(typeof(double));
                     if (dspVector1.ElementType != typeof(double))
                         dspVector1.ConvertTo(typeof(double));
-                    if (dspvector.ElementType != typeof(double))
-                        dspvector.ConvertTo(typeof(double));
+                    if (dspVector2.ElementType != typeof(double))
+                        dspVector2.ConvertTo(typeof(double));
                     if (dspVector3.ElementType != typeof(double))
                         dspVector3.ConvertTo(typeof(double));
                     if (dspVector4.ElementType != typeof(double))
@@ -231,18 +231,18 @@ namespace Agilent.SA.BackusDsp
         /// Same rule as the five-vector overload, applied to four vectors: a mismatch promotes all
         /// of them to double.
         /// </summary>
-        private void MatchTypes(DspVector dspVector1, DspVector dspvector, DspVector dspVector3)
+        private void MatchTypes(DspVector dspVector1, DspVector dspVector2, DspVector dspVector3)
         {
-            if (dspVector1 != null && dspvector != null && dspVector3 != null)
+            if (dspVector1 != null && dspVector2 != null && dspVector3 != null)
             {
-                if (this.ElementType != dspVector1.ElementType || this.ElementType != dspvector.ElementType || this.ElementType != dspVector3.ElementType)
+                if (this.ElementType != dspVector1.ElementType || this.ElementType != dspVector2.ElementType || this.ElementType != dspVector3.ElementType)
                 {
                     if (this.ElementType != typeof(double))
                         this.ConvertTo(typeof(double));
                     if (dspVector1.ElementType != typeof(double))
                         dspVector1.ConvertTo(typeof(double));
-                    if (dspvector.ElementType != typeof(double))
-                        dspvector.ConvertTo(typeof(double));
+                    if (dspVector2.ElementType != typeof(double))
+                        dspVector2.ConvertTo(typeof(double));
                     if (dspVector3.ElementType != typeof(double))
                         dspVector3.ConvertTo(typeof(double));
                 }
@@ -254,18 +254,18 @@ namespace Agilent.SA.BackusDsp
         /// <summary>
         /// Same rule applied to three vectors.
         /// </summary>
-        private void MatchTypes(DspVector dspVector1, DspVector dspvector)
+        private void MatchTypes(DspVector dspVector1, DspVector dspVector2)
         {
-            if (dspVector1 != null && dspvector != null)
+            if (dspVector1 != null && dspVector2 != null)
             {
-                if (this.ElementType != dspVector1.ElementType || this.ElementType != dspvector.ElementType)
+                if (this.ElementType != dspVector1.ElementType || this.ElementType != dspVector2.ElementType)
                 {
                     if (this.ElementType != typeof(double))
                         this.ConvertTo(typeof(double));
                     if (dspVector1.ElementType != typeof(double))
                         dspVector1.ConvertTo(typeof(double));
-                    if (dspvector.ElementType != typeof(double))
-                        dspvector.ConvertTo(typeof(double));
+                    if (dspVector2.ElementType != typeof(double))
+                        dspVector2.ConvertTo(typeof(double));
                 }
             }
             else
@@ -296,14 +296,8 @@ namespace Agilent.SA.BackusDsp
             int num1 = data.Length;
             int innerLowerBound = data.InnerLowerBound;
             Array array = data.InnerArray();
-            int num2 = 0;
-            int num3;
             // A segment with no inner array gives 0 points, even when its Length is not zero.
-            if (array == null)
-                num3 = num2;
-            else
-               num3 = num1;
-            int num4 = num3;
+            int num4 = array != null ? num1 : 0;
             this.InitializeData(true, array, innerLowerBound, num1, false, num4, 1.0);
             // The segment is stored after InitializeData, so it is not overwritten by whatever
             // InitializeData sets.
@@ -317,15 +311,11 @@ namespace Agilent.SA.BackusDsp
         public DspVector(ArraySegmentEx<double> data, [MarshalAs(UnmanagedType.U1)] bool isComplex)
         {
             int num1 = 0;
-            int num3;
             int num4 = data.Length;
             int num2 = data.InnerLowerBound;
             Array array = data.InnerArray();
             if (array != null)
-            {
-                num3 = !isComplex ? 1 : 2;
-                num1 = num4 / num3;
-            }
+                num1 = num4 / (!isComplex ? 1 : 2);
             this.InitializeData(true, array, num2, num4, isComplex, num1, 1.0);
             this.DoubleSegment = data;
         }
@@ -355,13 +345,7 @@ namespace Agilent.SA.BackusDsp
             int num1 = data.Length;
             int innerLowerBound = data.InnerLowerBound;
             Array array = data.InnerArray();
-            int num2 = 0;
-            int num3;
-            if (array == null)
-                num3 = num2;
-            else
-                num3 = num1;
-            int num4 = num3;
+            int num4 = array != null ? num1 : 0;
             this.InitializeData(true, array, innerLowerBound, num1, false, num4, 1.0);
             this.FloatSegment = data;
         }
@@ -373,15 +357,11 @@ namespace Agilent.SA.BackusDsp
         public DspVector(ArraySegmentEx<float> data, [MarshalAs(UnmanagedType.U1)] bool isComplex)
         {
             int num1 = 0;
-            int num3;
             int num4 = data.Length;
             int num2 = data.InnerLowerBound;
             Array array = data.InnerArray();
             if (array != null)
-            {
-                num3 = !isComplex ? 1 : 2;
-                num1 = num4 / num3;
-            }
+                num1 = num4 / (!isComplex ? 1 : 2);
             this.InitializeData(true, array, num2, num4, isComplex, num1, 1.0);
             this.FloatSegment = data;
         }
@@ -451,14 +431,7 @@ namespace Agilent.SA.BackusDsp
                 num1 = data.Length;
             else
                 num1 = 0;
-            int num2 = 0;
-            int num3;
-            if (data == null)
-                num3 = num2;
-            else
-                num3 = num1;
-            int num4 = num3;
-            this.InitializeData(true, data, 0, num1, false, num4, 1.0);
+            this.InitializeData(true, data, 0, num1, false, num1, 1.0);
         }
 
         /// <summary>
@@ -527,14 +500,7 @@ namespace Agilent.SA.BackusDsp
             [return: MarshalAs(UnmanagedType.U1)]
             get
             {
-                int num;
-                    // The casts to object compare references, so any user-defined equality on the
-                    // segment type is bypassed.
-                    if ((object)this.FloatSegment == null && (object)this.DoubleSegment == null)
-                    num = 0;
-                else
-                    num = 1;
-                return (byte)num != (byte)0;
+                return this.FloatSegment != null || this.DoubleSegment != null;
             }
         }
 
@@ -562,7 +528,7 @@ namespace Agilent.SA.BackusDsp
                 // real does not bring the old count back.
                 if (this.StoredPoints <= num3)
                     return;
-                this.StoredPoints = num2 / (!value ? 1 : 2);
+                this.StoredPoints = num3;
             }
         }
         /// <summary>
@@ -610,11 +576,10 @@ namespace Agilent.SA.BackusDsp
             // empty array.
             set
             {
-                int num1 = 0;
+                int num2 = 0;
                 if (value >= 0)
-                    num1 = value;
-                int num2 = num1;
-                Array array1 = (Array)null;
+                    num2 = value;
+                Array array1 = null;
                 if (num2 > 0)
                     array1 = Array.CreateInstance(this.ElementType, num2);
                 bool flag = this.ComplexMode;
@@ -624,7 +589,7 @@ namespace Agilent.SA.BackusDsp
                 int num4 = num2 / num3;
                 int num5 = num4;
                 if (num4 > this.Points)
-                    num5 = Points;
+                    num5 = this.Points;
                 if (array1 != null)
                 {
                     Array array2 = this.Buffer;
@@ -634,17 +599,12 @@ namespace Agilent.SA.BackusDsp
                         // The copy starts at the old offset, which is why the offset is reset to 0
                         // afterwards; for example, 3 complex points at offset 4 copy elements 4..9
                         // into elements 0..5.
-                        Array.Copy(array2, (long)this.OffsetIndex, array1, 0L, (long)count);
+                        Array.Copy(array2, this.OffsetIndex, array1, 0, count);
                     }
                 }
                 this.Buffer = array1;
                 this.OffsetIndex = 0;
-                int num6;
-                if (array1 != null)
-                    num6 = array1.Length;
-                else
-                    num6 = 0;
-                this.Length = num6;
+                this.Length = array1 != null ? array1.Length : 0;
                 // Valid points are clamped to the new capacity but never increased, so growing the
                 // buffer does not make the new space count as valid.
                 if (this.StoredPoints <= num4)
@@ -668,7 +628,7 @@ namespace Agilent.SA.BackusDsp
             {
                 // Assigning MaxPoints goes through Count, so it reallocates the buffer, copies the
                 // valid points and resets the offset to 0.
-                Count = (!this.ComplexMode ? 1 : 2) * value;
+                this.Count = (!this.ComplexMode ? 1 : 2) * value;
             }
         }
         /// <summary>
@@ -686,7 +646,7 @@ namespace Agilent.SA.BackusDsp
                 int num3 = this.StoredPoints;
                 int num4;
                 if (num3 > num2 / num1)
-                    num4 = num2 / (!isComplex ? 1 : 2);
+                    num4 = num2 / num1;
                 else
                     num4 = num3;
                 return num4;
@@ -704,7 +664,7 @@ namespace Agilent.SA.BackusDsp
                 int num3 = this.Length;
                 int num4 = num3 / num2;
                 if (points > num4)
-                    points = num3 / (!isComplex ? 1 : 2);
+                    points = num4;
                 this.StoredPoints = points;
             }
         }
@@ -744,7 +704,7 @@ namespace Agilent.SA.BackusDsp
         {
             // Resets to an empty real vector with Delta 0.0; unlike the SetData overloads, it does
             // not keep the previous spacing.
-            this.InitializeData(false, (Array)null, 0, 0, false, 0, 0.0);
+            this.InitializeData(false, null, 0, 0, false, 0, 0.0);
         }
         /// <summary>
         /// Clears the buffers for all DspVector objects so GetData will return an empty array
@@ -773,13 +733,7 @@ namespace Agilent.SA.BackusDsp
             int num1 = data.Length;
             int innerLowerBound = data.InnerLowerBound;
             Array array = data.InnerArray();
-            int num2 = 0;
-            int num3;
-            if (array == null)
-                num3 = num2;
-            else
-                num3 = num1;
-            int num4 = num3;
+            int num4 = array != null ? num1 : 0;
             // isComplex is passed as false, so this overload always leaves the vector in real mode
             // even if it was complex before.
             this.InitializeData(false, array, innerLowerBound, num1, false, num4, delta);
@@ -800,15 +754,11 @@ namespace Agilent.SA.BackusDsp
             // inner array.
             int num = 0;
             double delta = this.Spacing;
-            int num2;
             int num4 = data.Length;
             int num1 = data.InnerLowerBound;
             Array array = data.InnerArray();
             if (array != null)
-            {
-                num2 = !isComplex ? 1 : 2;
-                num = num4 / num2;
-            }
+                num = num4 / (!isComplex ? 1 : 2);
             this.InitializeData(false, array, num1, num4, isComplex, num, delta);
             this.DoubleSegment = data;
         }
@@ -843,13 +793,7 @@ namespace Agilent.SA.BackusDsp
             int num1 = data.Length;
             int innerLowerBound = data.InnerLowerBound;
             Array array = data.InnerArray();
-            int num2 = 0;
-            int num3;
-            if (array == null)
-                num3 = num2;
-            else
-                num3 = num1;
-            int num4 = num3;
+            int num4 = array != null ? num1 : 0;
             this.InitializeData(false, array, innerLowerBound, num1, false, num4, delta);
             this.FloatSegment = data;
         }
@@ -866,15 +810,11 @@ namespace Agilent.SA.BackusDsp
         {
             int num = 0;
             double delta = this.Spacing;
-            int num2;
             int num4 = data.Length;
             int num1 = data.InnerLowerBound;
             Array array = data.InnerArray();
             if (array != null)
-            {
-                num2 = !isComplex ? 1 : 2;
-                num = num4 / num2;
-            }
+                num = num4 / (!isComplex ? 1 : 2);
             this.InitializeData(false, array, num1, num4, isComplex, num, delta);
             this.FloatSegment = data;
         }
@@ -907,19 +847,11 @@ namespace Agilent.SA.BackusDsp
             // The float[] overloads start at offset 0 and never store a segment.
             double delta = this.Spacing;
             int num2;
-            int num3;
             if (data != null)
-                num2 = ((Array)data).Length;
+                num2 = data.Length;
             else
                 num2 = 0;
-            num3 = 0;
-            int num4;
-            if (data == null)
-                num4 = num3;
-            else
-                num4 = num2;
-            int num5 = num4;
-            this.InitializeData(false, (Array)data, 0, num2, false, num5, delta);
+            this.InitializeData(false, data, 0, num2, false, num2, delta);
         }
 
         /// <summary>
@@ -937,17 +869,13 @@ namespace Agilent.SA.BackusDsp
             int num = 0;
             double delta = this.Spacing;
             int num2;
-            int num3;
             if (data != null)
-                num2 = ((Array)data).Length;
+                num2 = data.Length;
             else
                 num2 = 0;
             if (data != null)
-            {
-                num3 = !isComplex ? 1 : 2;
-                num = num2 / num3;
-            }
-            this.InitializeData(false, (Array)data, 0, num2, isComplex, num, delta);
+                num = num2 / (!isComplex ? 1 : 2);
+            this.InitializeData(false, data, 0, num2, isComplex, num, delta);
         }
 
         /// <summary>
@@ -965,10 +893,10 @@ namespace Agilent.SA.BackusDsp
             double delta = this.Spacing;
             int num;
             if (data != null)
-                num = ((Array)data).Length;
+                num = data.Length;
             else
                 num = 0;
-            this.InitializeData(false, (Array)data, 0, num, isComplex, points, delta);
+            this.InitializeData(false, data, 0, num, isComplex, points, delta);
         }
 
         /// <summary>
@@ -984,17 +912,10 @@ namespace Agilent.SA.BackusDsp
             double delta = this.Spacing;
             int num1;
             if (data != null)
-                num1 = ((Array)data).Length;
+                num1 = data.Length;
             else
                 num1 = 0;
-            int num2 = 0;
-            int num3;
-            if (data == null)
-                num3 = num2;
-            else
-                num3 = num1;
-            int num4 = num3;
-            this.InitializeData(false, (Array)data, 0, num1, false, num4, delta);
+            this.InitializeData(false, data, 0, num1, false, num1, delta);
         }
 
         /// <summary>
@@ -1011,17 +932,13 @@ namespace Agilent.SA.BackusDsp
             int num = 0;
             double delta = this.Spacing;
             int num2;
-            int num3;
             if (data != null)
-                num2 = ((Array)data).Length;
+                num2 = data.Length;
             else
                 num2 = 0;
             if (data != null)
-            {
-                num3 = !isComplex ? 1 : 2;
-                num = num2 / num3;
-            }
-            this.InitializeData(false, (Array)data, 0, num2, isComplex, num, delta);
+                num = num2 / (!isComplex ? 1 : 2);
+            this.InitializeData(false, data, 0, num2, isComplex, num, delta);
         }
 
         /// <summary>
@@ -1041,10 +958,10 @@ namespace Agilent.SA.BackusDsp
             double delta = this.Spacing;
             int num;
             if (data != null)
-                num = ((Array)data).Length;
+                num = data.Length;
             else
                 num = 0;
-            this.InitializeData(false, (Array)data, 0, num, isComplex, points, delta);
+            this.InitializeData(false, data, 0, num, isComplex, points, delta);
         }
 
         /// <summary>
