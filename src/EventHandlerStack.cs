@@ -41,8 +41,8 @@ internal class EventHandlerStack : Stack
             Monitor.Enter(syncLock, ref lockTaken);
             // Prepares the delegate when it is pushed, so it can run at shutdown without needing
             // fresh JIT work.
-            RuntimeHelpers.PrepareDelegate((Delegate)eventHandler);
-            this.Push((object)eventHandler);
+            RuntimeHelpers.PrepareDelegate(eventHandler);
+            this.Push(eventHandler);
         }
         finally
         {

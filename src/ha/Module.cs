@@ -123,8 +123,7 @@ namespace ha
                 pInnerVal = InnerException.ToString();
             else
                 pInnerVal = string.Empty;
-            if 
-                (NestedException != null)
+            if (NestedException != null)
                 pNestedVal = NestedException.ToString();
             else
                 pNestedVal = string.Empty;
