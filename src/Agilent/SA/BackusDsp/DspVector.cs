@@ -116,48 +116,48 @@ namespace Agilent.SA.BackusDsp
         /// Covers the whole array starting at 0; points is the element count halved for complex
         /// data, and it is 0 when the array is null.
         /// </summary>
-        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, [MarshalAs(UnmanagedType.U1)] bool flag, double delta)
+        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, [MarshalAs(UnmanagedType.U1)] bool isComplex, double delta)
         {
             int num1 = 0;
             if (array != null)
                 num1 = array.Length;
             int num2 = 0;
-            // Example: 10 elements with flag set gives 5 complex points, and 11 elements gives 5
-            // as well, because integer division drops the odd element.
+            // Example: 10 elements with isComplex set gives 5 complex points, and 11 elements
+            // gives 5 as well, because integer division drops the odd element.
             if (array != null)
-                num2 = num1 / (!flag ? 1 : 2);
-            this.InitializeData(initial, array, 0, num1, flag, num2, delta);
+                num2 = num1 / (!isComplex ? 1 : 2);
+            this.InitializeData(initial, array, 0, num1, isComplex, num2, delta);
         }
 
         /// <summary>
         /// The point count comes from count, not from the array length, so a segment inside a
         /// larger array yields only its own points.
         /// </summary>
-        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, int offset, int count, [MarshalAs(UnmanagedType.U1)] bool flag, double delta)
+        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, int offset, int count, [MarshalAs(UnmanagedType.U1)] bool isComplex, double delta)
         {
             int num = 0;
             if (array != null)
-                num = count / (!flag ? 1 : 2);
-            this.InitializeData(initial, array, offset, count, flag, num, delta);
+                num = count / (!isComplex ? 1 : 2);
+            this.InitializeData(initial, array, offset, count, isComplex, num, delta);
         }
 
         /// <summary>
         /// The caller supplies the point count here, so it is passed on without being checked
         /// against the array length.
         /// </summary>
-        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, [MarshalAs(UnmanagedType.U1)] bool flag, int points, double delta)
+        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, [MarshalAs(UnmanagedType.U1)] bool isComplex, int points, double delta)
         {
             int num = 0;
             if (array != null)
                 num = array.Length;
-            this.InitializeData(initial, array, 0, num, flag, points, delta);
+            this.InitializeData(initial, array, 0, num, isComplex, points, delta);
         }
 
         /// <summary>
         /// Every constructor, SetData overload and Clear end here. The array is referenced, not
         /// copied, and count is the number of elements from offset.
         /// </summary>
-        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, int offset, int count, [MarshalAs(UnmanagedType.U1)] bool flag, int points, double delta)
+        private void InitializeData([MarshalAs(UnmanagedType.U1)] bool initial, Array array, int offset, int count, [MarshalAs(UnmanagedType.U1)] bool isComplex, int points, double delta)
         {
             // Only the constructors register the vector; a new vector starts as double, so that it
             // can allocate through Count before it is given any data.
@@ -172,7 +172,7 @@ namespace Agilent.SA.BackusDsp
             this.Buffer = array;
             this.OffsetIndex = offset;
             this.Length = count;
-            this.ComplexMode = flag;
+            this.ComplexMode = isComplex;
             this.StoredPoints = points;
             this.Spacing = delta;
             // The segment overloads store their segment after this call.
@@ -582,8 +582,8 @@ namespace Agilent.SA.BackusDsp
                 Array array1 = null;
                 if (num2 > 0)
                     array1 = Array.CreateInstance(this.ElementType, num2);
-                bool flag = this.ComplexMode;
-                int num3 = !flag ? 1 : 2;
+                bool isComplex = this.ComplexMode;
+                int num3 = !isComplex ? 1 : 2;
                 // num4 is the point capacity of the new array, and num5 is the number of points
                 // actually copied: the smaller of that capacity and the current valid points.
                 int num4 = num2 / num3;
@@ -595,7 +595,7 @@ namespace Agilent.SA.BackusDsp
                     Array array2 = this.Buffer;
                     if (array2 != null && num5 > 0)
                     {
-                        int count = (!flag ? 1 : 2) * num5;
+                        int count = (!isComplex ? 1 : 2) * num5;
                         // The copy starts at the old offset, which is why the offset is reset to 0
                         // afterwards; for example, 3 complex points at offset 4 copy elements 4..9
                         // into elements 0..5.
