@@ -595,7 +595,7 @@ namespace Agilent.SA.BackusDsp
                     Array array2 = this.Buffer;
                     if (array2 != null && num5 > 0)
                     {
-                        int count = (!isComplex ? 1 : 2) * num5;
+                        int count = num3 * num5;
                         // The copy starts at the old offset, which is why the offset is reset to 0
                         // afterwards; for example, 3 complex points at offset 4 copy elements 4..9
                         // into elements 0..5.
